@@ -72,6 +72,7 @@ public class game : MonoBehaviour
 	public virtual void Start()
 	{
 		showChart = false;
+		isTrailer = GameObject.FindGameObjectWithTag("trailer");
 		return;
 	}
 
