@@ -97,16 +97,21 @@ public static class Scenes
 			Make("Car Sensor " + i, "carsensor", i % 2 == 0 ? 0.8f : -0.8f, 0.6f, i < 2 ? 1.8f : -1.8f, body.transform);
 		}
 		GameObject hook = Make("Hook", "hook", 0, 0.6f, -2.3f, body.transform);
-		dynamic spot = Box(Make("Car Spot", "Untagged", 0, 0.5f, 20), 3, 2, 5, true).AddComponent(carSpot);
+		// the car spot comes last, so that a Garage set to park the trailer too has the last word on it
+		if (trailer.Length > 0)
+		{
+			Trailer(part002, hook, trailer);
+		}
+		dynamic spot = Box(Make("Car Spot", "Untagged", 0, 0.5f, 20), 3, 2, 7, true).AddComponent(carSpot);
 		if (carSpot.Name == "Garage")
 		{
 			spot.parkCar = true;
 		}
-		if (trailer.Length == 0)
-		{
-			return;
-		}
-		// Level2's trailer rides hitched on the hook; Level4's stands 0.2 behind it
+	}
+
+	// Level2's trailer rides hitched on the hook; Level4's stands 0.2 behind it; a crate rides on each
+	private static void Trailer(bool part002, GameObject hook, Type[] trailer)
+	{
 		GameObject guide = Make("Guide", "guide", 0, 0.6f, part002 ? -2.5f : -2.3f, part002 ? null : hook.transform);
 		guide.AddComponent<Rigidbody>().isKinematic = !part002;
 		((dynamic)guide.AddComponent(trailer[0])).connectSpeed = 2f;
