@@ -67,9 +67,9 @@ namespace UnityEngine
 		}
 
 		// messages reach private and public methods alike
-		private static void Send(IEnumerable<MonoBehaviour> scripts, string message, params object[] args)
+		private static void Send(MonoBehaviour[] scripts, string message, params object[] args)
 		{
-			foreach (MonoBehaviour script in scripts.ToArray())
+			foreach (MonoBehaviour script in scripts)
 			{
 				MethodInfo method = script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				if (method != null)
