@@ -40,6 +40,8 @@ public class RunTests
 	{
 		Play.Scene(level, "move Crate 0 0.3 30", "frames 1");
 		Assert.True(Play.Drew("cargolost"));
+		Play.Commands("click 500 400", "frames 155");
+		Assert.False(Play.Drew("cargolost"));
 	}
 
 	[Fact]

@@ -233,6 +233,10 @@ public class game : MonoBehaviour
 				if (cargoLost)
 				{
 					GUI.Label(new Rect((float)((Screen.width - 576) / 2), (float)((Screen.height - 65) / 2), (float)576, (float)65), string.Empty, "cargolost");
+					if (GUI.Button(new Rect((float)((Screen.width - 125) / 2), (float)((Screen.height + 100) / 2), (float)125, (float)69), string.Empty, "buttonretry"))
+					{
+						Application.LoadLevel(Application.loadedLevel);
+					}
 				}
 			}
 			else
