@@ -4,14 +4,16 @@ using Xunit;
 public class RunTests
 {
 	[Theory]
-	[InlineData("Level1", "Car")]
-	[InlineData("Level2", "Trailer")]
-	[InlineData("Level3", "Car")]
-	[InlineData("Level4", "Trailer")]
-	public void HittingAnObstacleEndsTheRun(string level, string hitting)
+	[InlineData("Level1", "Car", "0 0.6 20")]
+	[InlineData("Level2", "Trailer", "10 0.6 20")]
+	[InlineData("Level3", "Car", "0 0.6 20")]
+	[InlineData("Level4", "Trailer", "10 0.6 20")]
+	public void HittingAnObstacleEndsTheRun(string level, string hitting, string spot)
 	{
 		Play.Scene(level, "move " + hitting + " 5 0.6 10", "frames 1");
 		Assert.True(Play.Drew("crashed"));
+		Play.Commands("move Car 0 0.6 20", "move " + hitting + " " + spot, "frames 3");
+		Assert.False(Play.Drew("clear"));
 	}
 
 	[Fact]

@@ -96,12 +96,12 @@ public class game : MonoBehaviour
 		}
 		if (!isTrailer)
 		{
-			if (carParked == flag)
+			if (carParked == flag && !restartLevel)
 			{
 				NextLevel();
 			}
 		}
-		else if (carParked == flag && trailerParked == flag)
+		else if (carParked == flag && trailerParked == flag && !restartLevel)
 		{
 			NextLevel();
 		}

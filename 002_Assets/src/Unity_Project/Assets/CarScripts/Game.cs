@@ -113,14 +113,14 @@ public class Game : MonoBehaviour
 		//-----------------------------------//
 		if(isTrailer)
 		{
-			if(carParked == true && trailerParked == true)
+			if(carParked == true && trailerParked == true && restartLevel == false)
 			{
 				NextLevel();
 			}
 		}
 		else
 		{		
-			if(carParked == true)
+			if(carParked == true && restartLevel == false)
 			{
 				NextLevel();
 			}
