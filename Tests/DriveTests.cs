@@ -28,6 +28,8 @@ public class DriveTests
 		Play.Commands("touch Brake Pad 0", "velocity Car 0 0 5", "frames 1", "touch Brake Pad 1", "frames 1");
 		Assert.Equal(100, wheel.brakeTorque);
 		Assert.Equal(0, wheel.motorTorque);
+		Play.Commands("touch Brake Pad 0", "velocity Car 0 0 0", "move Car 0 0.6 20", "frames 3");
+		Assert.Equal(0, wheel.motorTorque);
 	}
 
 	[Theory]

@@ -96,7 +96,7 @@ public class Car : MonoBehaviour
 		}
 		else
 		{
-			if ((double)carSpeed <= 0.01 && (double)carSpeed >= -0.01)
+			if ((double)carSpeed <= 0.01 && (double)carSpeed >= -0.01 && clear != flag)
 			{
 				backRight.brakeTorque = (float)0;
 				backLeft.brakeTorque = (float)0;

@@ -63,7 +63,7 @@ public class Car : MonoBehaviour
 
 		if(joyBrake.tapCount > 0 || clear == true)
 		{
-			if( carSpeed > 0.01 || carSpeed < -0.01 )		//if we still moving, then apply brake torque
+			if( carSpeed > 0.01 || carSpeed < -0.01 || clear == true )		//if we still moving or the level is clear, then apply brake torque
 			{
 				backLeft.brakeTorque = brakeTorque;
 				backRight.brakeTorque = brakeTorque;
