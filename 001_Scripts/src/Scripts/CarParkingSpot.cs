@@ -21,35 +21,27 @@ public class CarParkingSpot : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int num;
-		Bounds bound;
-		GameObject[] gameObjectArray;
-		GameObject[] gameObjectArray1;
-		float single;
-		num = (int)default(int);
-		bound = default(Bounds);
-		single = (float)default(float);
+		int sensorPoint = 0;
 		GameObject carObject = GameObject.FindGameObjectWithTag("car");
 		if (carObject)
 		{
-			bound = gameObject.collider.bounds;
-			gameObjectArray1 = GameObject.FindGameObjectsWithTag("carsensor");
-			gameObjectArray = gameObjectArray1;
-			for (int i = 0; i < (int)gameObjectArray.Length; i = i + 1)
+			Bounds bound = gameObject.collider.bounds;
+			GameObject[] sensors = GameObject.FindGameObjectsWithTag("carsensor");
+			for (int i = 0; i < sensors.Length; i++)
 			{
-				if (bound.Contains(gameObjectArray[i].transform.position))
+				if (bound.Contains(sensors[i].transform.position))
 				{
-					num = num + 1;
+					sensorPoint++;
 				}
 			}
-			if (num < 4)
+			if (sensorPoint < 4)
 			{
 				gameScript.carParked = false;
 			}
 			else
 			{
-				single = carObject.rigidbody.velocity.magnitude * 3.6f;
-				if ((double)single < 0.5)
+				float speed = carObject.rigidbody.velocity.magnitude * 3.6f;
+				if (speed < 0.5)
 				{
 					gameScript.carParked = true;
 				}

@@ -21,35 +21,27 @@ public class parkingspot : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int num;
-		Bounds bound;
-		GameObject[] gameObjectArray;
-		GameObject[] gameObjectArray1;
-		float single;
-		num = (int)default(int);
-		bound = default(Bounds);
-		single = (float)default(float);
+		int sensorPoint = 0;
 		GameObject trailerObject = GameObject.FindGameObjectWithTag("trailer");
 		if (trailerObject)
 		{
-			bound = gameObject.collider.bounds;
-			gameObjectArray1 = GameObject.FindGameObjectsWithTag("sensor");
-			gameObjectArray = gameObjectArray1;
-			for (int i = 0; i < (int)gameObjectArray.Length; i = i + 1)
+			Bounds bound = gameObject.collider.bounds;
+			GameObject[] sensors = GameObject.FindGameObjectsWithTag("sensor");
+			for (int i = 0; i < sensors.Length; i++)
 			{
-				if (bound.Contains(gameObjectArray[i].transform.position))
+				if (bound.Contains(sensors[i].transform.position))
 				{
-					num = num + 1;
+					sensorPoint++;
 				}
 			}
-			if (num < 5)
+			if (sensorPoint < 5)
 			{
 				gameScript.trailerParked = false;
 			}
 			else
 			{
-				single = trailerObject.rigidbody.velocity.magnitude * 3.6f;
-				if ((double)single < 0.5)
+				float speed = trailerObject.rigidbody.velocity.magnitude * 3.6f;
+				if (speed < 0.5)
 				{
 					gameScript.trailerParked = true;
 				}
