@@ -57,7 +57,7 @@ public class Car : MonoBehaviour
 
 	public virtual void Start()
 	{
-		rigidbody.centerOfMass = new Vector3((float)0, -0.05f, (float)0);
+		rigidbody.centerOfMass = new Vector3(0, -0.05f, 0);
 		gameScript = GameObject.FindGameObjectWithTag("game").GetComponent<game>();
 		joySteer = GameObject.Find("Single Joystick").GetComponent<Joystick>();
 		joyBrake = GameObject.Find("Brake Pad").GetComponent<Joystick>();
@@ -67,24 +67,22 @@ public class Car : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		bool flag;
-		flag = true;
 		if (joyBrake.tapCount == 0)
 		{
 			carSpeed = (int)(rigidbody.velocity.magnitude * 5);
 		}
-		if (joyBrake.tapCount <= 0 && clear != flag)
+		if (joyBrake.tapCount <= 0 && !clear)
 		{
-			backRight.brakeTorque = (float)0;
-			backLeft.brakeTorque = (float)0;
-			frontRight.brakeTorque = (float)0;
-			frontLeft.brakeTorque = (float)0;
+			backRight.brakeTorque = 0;
+			backLeft.brakeTorque = 0;
+			frontRight.brakeTorque = 0;
+			frontLeft.brakeTorque = 0;
 			if (joyGas.tapCount <= 0 || crashed || lostObj || outOfTime || clear)
 			{
-				backRight.motorTorque = (float)0;
-				backLeft.motorTorque = (float)0;
-				frontLeft.motorTorque = (float)0;
-				frontRight.motorTorque = (float)0;
+				backRight.motorTorque = 0;
+				backLeft.motorTorque = 0;
+				frontLeft.motorTorque = 0;
+				frontRight.motorTorque = 0;
 			}
 			else
 			{
@@ -96,12 +94,12 @@ public class Car : MonoBehaviour
 		}
 		else
 		{
-			if ((double)carSpeed <= 0.01 && (double)carSpeed >= -0.01 && clear != flag)
+			if (carSpeed <= 0.01 && carSpeed >= -0.01 && !clear)
 			{
-				backRight.brakeTorque = (float)0;
-				backLeft.brakeTorque = (float)0;
-				frontRight.brakeTorque = (float)0;
-				frontLeft.brakeTorque = (float)0;
+				backRight.brakeTorque = 0;
+				backLeft.brakeTorque = 0;
+				frontRight.brakeTorque = 0;
+				frontLeft.brakeTorque = 0;
 				backRight.motorTorque = maxTorque * -1f * Time.deltaTime;
 				backLeft.motorTorque = maxTorque * -1f * Time.deltaTime;
 				frontRight.motorTorque = maxTorque * -1f * Time.deltaTime;
@@ -109,23 +107,22 @@ public class Car : MonoBehaviour
 			}
 			else
 			{
-				backLeft.brakeTorque = (float)brakeTorque;
-				backRight.brakeTorque = (float)brakeTorque;
-				frontLeft.brakeTorque = (float)brakeTorque;
-				frontRight.brakeTorque = (float)brakeTorque;
-				backLeft.motorTorque = (float)0;
-				backRight.motorTorque = (float)0;
-				frontLeft.motorTorque = (float)0;
-				frontRight.motorTorque = (float)0;
+				backLeft.brakeTorque = brakeTorque;
+				backRight.brakeTorque = brakeTorque;
+				frontLeft.brakeTorque = brakeTorque;
+				frontRight.brakeTorque = brakeTorque;
+				backLeft.motorTorque = 0;
+				backRight.motorTorque = 0;
+				frontLeft.motorTorque = 0;
+				frontRight.motorTorque = 0;
 			}
 		}
-		float single;
-		if ((double)joySteer.position.x != 0)
+		if (joySteer.position.x != 0)
 		{
-			single = joySteer.position.x;
-			if (!(single >= 0))
+			float inputValue = joySteer.position.x;
+			if (inputValue < 0)
 			{
-				if ((double)wheelAngle > (double)(-maxAngle))
+				if (wheelAngle > -maxAngle)
 				{
 					wheelAngle = wheelAngle - turnSpeed * Time.deltaTime;
 				}
@@ -134,9 +131,9 @@ public class Car : MonoBehaviour
 					wheelAngle = -maxAngle;
 				}
 			}
-			if (!(single <= 0))
+			if (inputValue > 0)
 			{
-				wheelAngle = ((!((double)wheelAngle < (double)maxAngle) ? maxAngle : wheelAngle + turnSpeed * Time.deltaTime));
+				wheelAngle = (wheelAngle < maxAngle ? wheelAngle + turnSpeed * Time.deltaTime : maxAngle);
 			}
 			frontRight.steerAngle = wheelAngle;
 			frontLeft.steerAngle = wheelAngle;
@@ -151,10 +148,8 @@ public class Car : MonoBehaviour
 
 	public virtual void OnCollisionEnter(Collision col)
 	{
-		string str;
-		str = null;
-		str = col.gameObject.tag;
-		if ((str == "cone" || str == "baricade" || str == "crate" || str == "fence" || str == "pole" || str == "wall" || str == "block" || str == "pipe"))
+		string tag = col.gameObject.tag;
+		if (tag == "cone" || tag == "baricade" || tag == "crate" || tag == "fence" || tag == "pole" || tag == "wall" || tag == "block" || tag == "pipe")
 		{
 			Crashed();
 		}

@@ -13,16 +13,15 @@ public class Cargo : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		gameObject.rigidbody.centerOfMass = new Vector3((float)0, -0.35f, (float)0);
+		gameObject.rigidbody.centerOfMass = new Vector3(0, -0.35f, 0);
 		carScript = GameObject.FindGameObjectWithTag("car").GetComponent<Car>();
 		return;
 	}
 
 	public virtual void OnCollisionEnter(Collision col)
 	{
-		string str;
-		str = col.gameObject.tag;
-		if ((str != "trailer" && str != "crate"))
+		string tag = col.gameObject.tag;
+		if (tag != "trailer" && tag != "crate")
 		{
 			carScript.LostObject();
 		}

@@ -19,10 +19,8 @@ public class Trailer : MonoBehaviour
 
 	public virtual void OnCollisionEnter(Collision col)
 	{
-		string str;
-		str = null;
-		str = col.gameObject.tag;
-		if ((str == "cone" || str == "baricade" || str == "fence" || str == "pole" || str == "garadge" || str == "block" || str == "pipe"))
+		string tag = col.gameObject.tag;
+		if (tag == "cone" || tag == "baricade" || tag == "fence" || tag == "pole" || tag == "garadge" || tag == "block" || tag == "pipe")
 		{
 			carScript.Crashed();
 		}
