@@ -78,30 +78,28 @@ public class game : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag;
-		flag = true;
 		min = (int)(timeLeft / 60);
 		sec = (int)(timeLeft % 60);
 		if (runTimer)
 		{
-			if ((double)timeLeft > 0)
+			if (timeLeft > 0)
 			{
 				timeLeft = timeLeft - 1 * Time.deltaTime;
 			}
 			else
 			{
-				timeLeft = (float)0;
+				timeLeft = 0;
 				OutOfTime();
 			}
 		}
 		if (!isTrailer)
 		{
-			if (carParked == flag && !restartLevel)
+			if (carParked && !restartLevel)
 			{
 				NextLevel();
 			}
 		}
-		else if (carParked == flag && trailerParked == flag && !restartLevel)
+		else if (carParked && trailerParked && !restartLevel)
 		{
 			NextLevel();
 		}
@@ -183,26 +181,22 @@ public class game : MonoBehaviour
 
 	public virtual void LoadNewLevel()
 	{
-		int num;
-		num = (int)default(int);
-		num = PlayerPrefs.GetInt("LevelSaved");
-		Application.LoadLevel("Level" + num);
+		int levelSaved = PlayerPrefs.GetInt("LevelSaved");
+		Application.LoadLevel("Level" + levelSaved);
 		return;
 	}
 
 	public virtual void OnGUI()
 	{
-		bool flag;
-		flag = true;
 		GUI.skin = skin;
-		GUI.Label(new Rect((float)-300, (float)0, (float)200, (float)30), FormatTime(), "time");
+		GUI.Label(new Rect(-300, 0, 200, 30), FormatTime(), "time");
 		if (!carParked)
 		{
-			GUI.Label(new Rect((float)(Screen.width / 2), (float)60, 118.666664f, 38.666668f), string.Empty, "cnpark");
+			GUI.Label(new Rect(Screen.width / 2, 60, 118.666664f, 38.666668f), string.Empty, "cnpark");
 		}
 		else
 		{
-			GUI.Label(new Rect((float)(Screen.width / 2), (float)60, 118.666664f, 38.666668f), string.Empty, "cpark");
+			GUI.Label(new Rect(Screen.width / 2, 60, 118.666664f, 38.666668f), string.Empty, "cpark");
 		}
 		if (isTrailer)
 		{
@@ -210,20 +204,20 @@ public class game : MonoBehaviour
 			{
 				if (!trailerParked)
 				{
-					GUI.Label(new Rect((float)640, (float)30, 144.66667f, 20f), string.Empty, "tnpark");
+					GUI.Label(new Rect(640, 30, 144.66667f, 20f), string.Empty, "tnpark");
 				}
 				else
 				{
-					GUI.Label(new Rect((float)640, (float)30, 144.66667f, 20f), string.Empty, "tpark");
+					GUI.Label(new Rect(640, 30, 144.66667f, 20f), string.Empty, "tpark");
 				}
 			}
 			else if (!trailerParked)
 			{
-				GUI.Label(new Rect((float)612, (float)30, 144.66667f, 20f), string.Empty, "tnpark");
+				GUI.Label(new Rect(612, 30, 144.66667f, 20f), string.Empty, "tnpark");
 			}
 			else
 			{
-				GUI.Label(new Rect((float)612, (float)30, 144.66667f, 20f), string.Empty, "tpark");
+				GUI.Label(new Rect(612, 30, 144.66667f, 20f), string.Empty, "tpark");
 			}
 		}
 		if (!crashed)
@@ -232,8 +226,8 @@ public class game : MonoBehaviour
 			{
 				if (cargoLost)
 				{
-					GUI.Label(new Rect((float)((Screen.width - 576) / 2), (float)((Screen.height - 65) / 2), (float)576, (float)65), string.Empty, "cargolost");
-					if (GUI.Button(new Rect((float)((Screen.width - 125) / 2), (float)((Screen.height + 100) / 2), (float)125, (float)69), string.Empty, "buttonretry"))
+					GUI.Label(new Rect((Screen.width - 576) / 2, (Screen.height - 65) / 2, 576, 65), string.Empty, "cargolost");
+					if (GUI.Button(new Rect((Screen.width - 125) / 2, (Screen.height + 100) / 2, 125, 69), string.Empty, "buttonretry"))
 					{
 						Application.LoadLevel(Application.loadedLevel);
 					}
@@ -241,8 +235,8 @@ public class game : MonoBehaviour
 			}
 			else
 			{
-				GUI.Label(new Rect((float)((Screen.width - 624) / 2), (float)((Screen.height - 100) / 2), (float)624, (float)65), string.Empty, "outoftime");
-				if (GUI.Button(new Rect((float)((Screen.width - 125) / 2), (float)((Screen.height + 100) / 2), (float)125, (float)69), string.Empty, "buttonretry"))
+				GUI.Label(new Rect((Screen.width - 624) / 2, (Screen.height - 100) / 2, 624, 65), string.Empty, "outoftime");
+				if (GUI.Button(new Rect((Screen.width - 125) / 2, (Screen.height + 100) / 2, 125, 69), string.Empty, "buttonretry"))
 				{
 					Application.LoadLevel(Application.loadedLevel);
 				}
@@ -250,31 +244,29 @@ public class game : MonoBehaviour
 		}
 		else
 		{
-			GUI.Label(new Rect((float)((Screen.width - 438) / 2), (float)((Screen.height - 65) / 2), (float)438, (float)65), string.Empty, "crashed");
-			if (GUI.Button(new Rect((float)((Screen.width - 125) / 2), (float)((Screen.height + 100) / 2), (float)125, (float)69), string.Empty, "buttonretry"))
+			GUI.Label(new Rect((Screen.width - 438) / 2, (Screen.height - 65) / 2, 438, 65), string.Empty, "crashed");
+			if (GUI.Button(new Rect((Screen.width - 125) / 2, (Screen.height + 100) / 2, 125, 69), string.Empty, "buttonretry"))
 			{
 				Application.LoadLevel(Application.loadedLevel);
 			}
 		}
 		if (nextLevel)
 		{
-			GUI.Label(new Rect((float)((Screen.width - 454) / 2), (float)((Screen.height - 94) / 2), (float)454, (float)94), string.Empty, "clear");
-			if (GUI.Button(new Rect((float)((Screen.width - 125) / 2), (float)((Screen.height + 160) / 2), (float)125, (float)69), string.Empty, "buttonnext"))
+			GUI.Label(new Rect((Screen.width - 454) / 2, (Screen.height - 94) / 2, 454, 94), string.Empty, "clear");
+			if (GUI.Button(new Rect((Screen.width - 125) / 2, (Screen.height + 160) / 2, 125, 69), string.Empty, "buttonnext"))
 			{
-				int num;
-				num = (int)default(int);
-				num = PlayerPrefs.GetInt("LevelSaved") + 1;
-				PlayerPrefs.SetInt("LevelSaved", num);
+				int levelSaved = PlayerPrefs.GetInt("LevelSaved") + 1;
+				PlayerPrefs.SetInt("LevelSaved", levelSaved);
 				LoadNewLevel();
 			}
 		}
 		if (runTimer)
 		{
-			if (GUI.Button(new Rect((float)(Screen.width - 100), (float)10, (float)89, (float)89), " ", "buttonHome"))
+			if (GUI.Button(new Rect(Screen.width - 100, 10, 89, 89), " ", "buttonHome"))
 			{
 				clickedHome = true;
 			}
-			if (clickedHome == flag)
+			if (clickedHome)
 			{
 				Application.LoadLevel("Menu");
 			}
@@ -284,10 +276,8 @@ public class game : MonoBehaviour
 
 	public virtual string FormatTime()
 	{
-		string str;
-		str = null;
-		str = ((min >= 10 ? Convert.ToString(min) + ":" : "0" + Convert.ToString(min) + ":"));
-		str = ((sec >= 10 ? str + Convert.ToString(sec) : str + "0" + Convert.ToString(sec)));
-		return str;
+		string result = (min >= 10 ? Convert.ToString(min) + ":" : "0" + Convert.ToString(min) + ":");
+		result = (sec >= 10 ? result + Convert.ToString(sec) : result + "0" + Convert.ToString(sec));
+		return result;
 	}
 }
