@@ -25,11 +25,10 @@ public class FPSWalker : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		CharacterController characterController;
-		characterController = (CharacterController)GetComponent(typeof(CharacterController));
+		CharacterController characterController = GetComponent<CharacterController>();
 		if (grounded)
 		{
-			moveDirection = new Vector3(Input.GetAxis("Horizontal"), (float)0, Input.GetAxis("Vertical"));
+			moveDirection = new Vector3(Input.GetAxis("Horizontal"), 0, Input.GetAxis("Vertical"));
 			moveDirection = transform.TransformDirection(moveDirection);
 			moveDirection = moveDirection * speed;
 			if (Input.GetButton("Jump"))
@@ -38,7 +37,7 @@ public class FPSWalker : MonoBehaviour
 			}
 		}
 		moveDirection.y = moveDirection.y - gravity * Time.deltaTime;
-		grounded = ((int)characterController.Move(moveDirection * Time.deltaTime) & (int)CollisionFlags.CollidedBelow) != 0;
+		grounded = (characterController.Move(moveDirection * Time.deltaTime) & CollisionFlags.CollidedBelow) != 0;
 		return;
 	}
 }

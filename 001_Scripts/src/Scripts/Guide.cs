@@ -73,7 +73,7 @@ public class Guide : MonoBehaviour
 			{
 				transform.position = hookPos;
 				connect = false;
-				timer = (float)0;
+				timer = 0;
 				gameObject.transform.parent = hookObj.transform;
 			}
 			else
