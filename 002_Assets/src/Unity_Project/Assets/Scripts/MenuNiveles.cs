@@ -38,21 +38,21 @@ public class MenuNiveles : MonoBehaviour
         {
             for (int i = 0; i < cantidadNiveles; i++)
             {
-                int nroColumna = 0;
-                int nroFilaAux = i;
+                int desplazamientoFila = 0;
+                int nroColumna = i;
                 if (i >= 5)
                 {
-                    nroColumna = 100;
-                    nroFilaAux = i - 5;
+                    desplazamientoFila = 100;
+                    nroColumna = i - 5;
                 }
                 if (i + 1 > levelSaved)
                 {
-                    GUI.Button(new Rect(200 + nroFilaAux * 110, 120 + nroColumna, 100, 100), " ",
+                    GUI.Button(new Rect(200 + nroColumna * 110, 120 + desplazamientoFila, 100, 100), " ",
                         estilosNiveles[0]);
                 }
                 else
                 {
-                    if (GUI.Button(new Rect(200 + nroFilaAux * 110, 120 + nroColumna, 100, 100), " ",
+                    if (GUI.Button(new Rect(200 + nroColumna * 110, 120 + desplazamientoFila, 100, 100), " ",
                         estilosNiveles[i + 1]))
                     {
                         nivelInvocado = true;
